@@ -1,0 +1,173 @@
+using UnityEngine;
+using System;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class button_authors_s : MonoBehaviour
+{
+    public Texture2D button_image;
+    [HideInInspector]
+    public float touch_x;
+    [HideInInspector]
+    public float touch_y;
+    [HideInInspector]
+    public float width;
+    [HideInInspector]
+    public float height;
+    [HideInInspector]
+    public float mask_width;
+    [HideInInspector]
+    public float mask_height;
+    [HideInInspector]
+    public float x;
+    [HideInInspector]
+    public float y;
+    [HideInInspector]
+    public float mask_x;
+    [HideInInspector]
+    public float mask_y;
+    private float scale;
+
+    public button_authors_s()
+    {
+        scale = 1;
+    }
+
+    private float test_x;
+    private float test_y;
+    private float test_width;
+    private float test_height;
+    private int time;
+    private int i;
+    private float mouse_x;
+    private float mouse_y;
+    private int activate;
+    public GameObject author;
+    private float alpha;
+    private int step;
+    public virtual void Start()
+    {
+        x = Screen.width * 0.02f;
+        // Slots start at 30.8% of the screen height. Adding two button heights puts this button
+        // third: at 900 px high, y = 277 + 2*99 = 475.
+        y = Screen.height * 0.3080003f;
+        width = Screen.width * 0.2f;
+        height = Screen.height * 0.1099999f;
+        y += height * 2;
+        mask_width = width;
+        mask_height = height;
+        mask_x = x;
+        mask_y = y;
+        // The mask always equals the button rect here, so these corrections never run; they only
+        // matter if the mask is sized differently.
+        if (mask_width != width)
+        {
+            float deltaX = mask_width - width;
+            mask_x -= deltaX / 2;
+        }
+        if (mask_height != height)
+        {
+            float deltaY = mask_height - height;
+            mask_y -= deltaY / 2;
+        }
+        // When the scene opens paused, FixedUpdate does not run and the fade-in could not happen,
+        // so the button starts fully visible.
+        if (Time.timeScale == 0)
+            alpha = 1;
+    }
+
+    public virtual void FixedUpdate()
+    {
+        step++;
+        // The fade starts after 30 physics steps and reaches full opacity about 50 steps later.
+        if (step > 30)
+            if (alpha < 1)
+                alpha += 0.02f;
+    }
+
+    public virtual void Update()
+    {
+        // While a "button_close" object exists, this button ignores input and keeps its last
+        // layout.
+        if (GameObject.Find("button_close") == null)
+        {
+            x = Screen.width * 0.02f;
+            y = Screen.height * 0.3080003f;
+            width = Screen.width * 0.2f;
+            // Update uses a height of 0.12 while Start used 0.11, so the mouse and draw rect
+            // differ from the touch mask set in Start.
+            height = Screen.height * 0.12f;
+            y += height * 2;
+            // Input is ignored for the first five frames after load, so the click that opened the
+            // menu does not also press this button.
+            if (time < 5)
+                time++;
+            if (time == 5)
+            {
+                mouse_x = Input.mousePosition.x;
+                mouse_y = Screen.height - Input.mousePosition.y;
+                // activate latches on the first touch-began and stays on, so after that every
+                // touch is hit-tested.
+                if (Input.touchCount > 0)
+                {
+                    if (Input.GetTouch(0).phase == TouchPhase.Began)
+                        activate = 1;
+                }
+                else scale = 1;
+                if (activate == 1)
+                {
+                    i = 0;
+                    while (i < Input.touchCount)
+                    {
+                        touch_x = Input.GetTouch(i).position.x;
+                        touch_y = Screen.height - Input.GetTouch(i).position.y;
+                        // Bounds are exclusive on all four edges. Touch y is flipped to match
+                        // GUI's top-left origin.
+                        if (!(touch_x <= mask_x) && !(touch_x >= mask_x + mask_width))
+                            if (!(touch_y <= mask_y) && !(touch_y >= mask_y + mask_height))
+                            {
+                                scale = 1.1f;
+                                print("pressed");
+                                if (Input.GetTouch(i).phase == TouchPhase.Began)
+                                    press();
+                            }
+                        i++;
+                    }
+                }
+                // Mouse testing runs after touches, so a hovered mouse overrides the touch scale.
+                // The early return keeps the hover scale from being reset below.
+                if (!(Screen.height - Input.mousePosition.y <= y))
+                    if (!(Screen.height - Input.mousePosition.y >= y + height))
+                        if (!(Input.mousePosition.x <= x))
+                            if (!(Input.mousePosition.x >= x + width))
+                            {
+                                scale = 1.05f;
+                                if (Input.GetMouseButton(0))
+                                    scale = 1.1f;
+                                if (Input.GetMouseButtonDown(0))
+                                    press();
+                                return;
+                            }
+                scale = 1;
+            }
+        }
+    }
+
+    public virtual void OnGUI()
+    {
+        GUI.color = new Color(1, 1, 1, alpha);
+        GUI.depth = 1000;
+        // Scales about the button centre so the hover or press growth stays centred.
+        GUIUtility.ScaleAroundPivot(new Vector2(scale, scale), new Vector2(x + width / 2, y + height / 2));
+        GUI.DrawTexture(new Rect(x, y, width, height), button_image);
+    }
+
+    public virtual void press()
+    {
+        Instantiate(author, transform.position, Quaternion.identity);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

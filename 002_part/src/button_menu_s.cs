@@ -1,0 +1,182 @@
+using UnityEngine;
+using System;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class button_menu_s : MonoBehaviour
+{
+    public Texture2D button_image;
+    [HideInInspector]
+    public float touch_x;
+    [HideInInspector]
+    public float touch_y;
+    [HideInInspector]
+    public float width;
+    [HideInInspector]
+    public float height;
+    [HideInInspector]
+    public float mask_width;
+    [HideInInspector]
+    public float mask_height;
+    [HideInInspector]
+    public float x;
+    [HideInInspector]
+    public float y;
+    [HideInInspector]
+    public float mask_x;
+    [HideInInspector]
+    public float mask_y;
+    private float scale;
+
+    public button_menu_s()
+    {
+        scale = 1;
+    }
+
+    private float test_x;
+    private float test_y;
+    private float test_width;
+    private float test_height;
+    private int time;
+    private int i;
+    private float mouse_x;
+    private float mouse_y;
+    private int activate;
+    public Texture2D black;
+    public Texture2D exit_image;
+    private button_submit_s button_submit_s;
+    private float alpha;
+    private int step;
+    public virtual void Start()
+    {
+        x = Screen.width * 0.02f;
+        y = Screen.height * 0.3080003f;
+        width = Screen.width * 0.2f;
+        height = Screen.height * 0.1099999f;
+        // Default position is the third slot, two heights below the top slot.
+        y += height * 2;
+        mask_width = width;
+        mask_height = height;
+        mask_x = x;
+        mask_y = y;
+        if (mask_width != width)
+        {
+            float deltaX = mask_width - width;
+            mask_x -= deltaX / 2;
+        }
+        if (mask_height != height)
+        {
+            float deltaY = mask_height - height;
+            mask_y -= deltaY / 2;
+        }
+        // button_submit is looked up only in the arena. In other scenes it stays null, and Update
+        // only dereferences it in the arena.
+        if (Application.loadedLevelName == "zm_arena")
+            button_submit_s = GameObject.Find("button_submit").GetComponent("button_submit_s") as button_submit_s;
+        if (Time.timeScale == 0)
+            alpha = 1;
+    }
+
+    public virtual void Update()
+    {
+        if (GameObject.Find("button_close") == null)
+        {
+            x = Screen.width * 0.02f;
+            y = Screen.height * 0.3080003f;
+            width = Screen.width * 0.2f;
+            height = Screen.height * 0.12f;
+            y += height * 2;
+            // When button_submit reports now == 1, the settings button has destroyed itself, so
+            // this button moves up into the second slot.
+            if (Application.loadedLevelName == "zm_arena")
+                if (button_submit_s.now == 1)
+                {
+                    x = Screen.width * 0.02f;
+                    y = Screen.height * 0.3080003f;
+                    width = Screen.width * 0.2f;
+                    height = Screen.height * 0.12f;
+                    y += height;
+                }
+            // Input is ignored for the first five frames after load, so the click that opened the
+            // menu does not also press this button.
+            if (time < 5)
+                time++;
+            if (time == 5)
+            {
+                mouse_x = Input.mousePosition.x;
+                mouse_y = Screen.height - Input.mousePosition.y;
+                if (Input.touchCount > 0)
+                {
+                    if (Input.GetTouch(0).phase == TouchPhase.Began)
+                        activate = 1;
+                }
+                else scale = 1;
+                if (activate == 1)
+                {
+                    i = 0;
+                    while (i < Input.touchCount)
+                    {
+                        touch_x = Input.GetTouch(i).position.x;
+                        touch_y = Screen.height - Input.GetTouch(i).position.y;
+                        if (!(touch_x <= mask_x) && !(touch_x >= mask_x + mask_width))
+                            if (!(touch_y <= mask_y) && !(touch_y >= mask_y + mask_height))
+                            {
+                                scale = 1.1f;
+                                print("pressed");
+                                if (Input.GetTouch(i).phase == TouchPhase.Began)
+                                    press();
+                            }
+                        i++;
+                    }
+                }
+                // Hit tests use the live x/y. Touch uses the mask from Start, which keeps the
+                // third-slot rect even after this button moves up.
+                if (!(Screen.height - Input.mousePosition.y <= y))
+                    if (!(Screen.height - Input.mousePosition.y >= y + height))
+                        if (!(Input.mousePosition.x <= x))
+                            if (!(Input.mousePosition.x >= x + width))
+                            {
+                                scale = 1.05f;
+                                if (Input.GetMouseButton(0))
+                                    scale = 1.1f;
+                                if (Input.GetMouseButtonDown(0))
+                                    press();
+                                return;
+                            }
+                scale = 1;
+            }
+        }
+    }
+
+    public virtual void FixedUpdate()
+    {
+        step++;
+        if (step > 30)
+            if (alpha < 1)
+                alpha += 0.02f;
+    }
+
+    public virtual void OnGUI()
+    {
+        // A half-transparent black overlay covers the screen. Unlike the other buttons, this one
+        // skips the alpha fade and always draws at full opacity.
+        GUI.color = new Color(1, 1, 1, 0.5f);
+        GUI.depth = 1000;
+        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), black);
+        GUI.color = new Color(1, 1, 1, 1);
+        GUIUtility.ScaleAroundPivot(new Vector2(scale, scale), new Vector2(x + width / 2, y + height / 2));
+        GUI.DrawTexture(new Rect(x, y, width, height), button_image);
+    }
+
+    public virtual void press()
+    {
+        Application.LoadLevel("zm_menu");
+        // timeScale is reset because the menu is reached from the paused arena and the next scene
+        // would otherwise start frozen.
+        Time.timeScale = 1;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
