@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Portal logo button. On press it sends IdnetLink to WebCheckGameObject.

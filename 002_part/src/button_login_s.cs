@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Login button on the menu. Until was_login sets login to nonzero it takes clicks and touches;

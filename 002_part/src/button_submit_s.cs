@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Score button for the game-over screen. It stays hidden and inert until me_now sets now to 1.

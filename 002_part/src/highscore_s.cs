@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Leaderboard button below the login button. It fades in the same way and opens the leaderboard on

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Text strip shown with the portal logos. It only draws: Update does layout and nothing calls

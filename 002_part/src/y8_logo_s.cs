@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// More-games logo button. On press it sends ClickedMoreGames to WebCheckGameObject.

@@ -2,7 +2,6 @@ using System;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using UnityEngine;
-using BestHTTP.PlatformSupport.TcpClient;
 
 namespace BestHTTP.Authentication
 {

@@ -1,6 +1,5 @@
 using System;
 
-using BestHTTP.SignalR.Hubs;
 using BestHTTP.SignalR.JsonEncoders;
 using BestHTTP.SignalR.Messages;
 
