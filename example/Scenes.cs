@@ -182,7 +182,9 @@ public static class Scenes
         zc.death = Clip("zombie_death");
         zc.woodHit = Clip("wood_hit");
         z.AddComponent<zombie_move>();
-        z.AddComponent<NavMeshAgent>().speed = 1.5f;
+        var agent = z.AddComponent<NavMeshAgent>();
+        agent.speed = 1.5f;
+        agent.stoppingDistance = 1;
         var anim = z.AddComponent<Animation>();
         foreach (var clip in new[] { "attack", "walk", "idle" }) anim.AddClip(new AnimationClip { name = clip }, clip);
         z.AddComponent<AudioSource>();

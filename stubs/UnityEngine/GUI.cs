@@ -37,7 +37,7 @@ namespace UnityEngine
             public Rect rect;
             public int depth;
             public Color color;
-            public override string ToString() { return kind + " " + what + " [" + owner + "] " + rect + " depth " + depth + " alpha " + color.a.ToString("0.00"); }
+            public override string ToString() { return kind + " " + what.Replace("\n", "\\n") + " [" + owner + "] " + rect + " depth " + depth + " alpha " + color.a.ToString("0.00"); }
         }
 
         static string owner;
