@@ -17,9 +17,8 @@ public class MenuTests
     public void AStoredSoundOffStartsTheMenuMuted()
     {
         Play.Menu();
-        PlayerPrefs.SetInt("sound", 0);
-        Engine.LoadNow("zm_menu");
-        Play.Run("frames 1");
+        Play.Run("click 180 440", "frames 5", "click 750 408");
+        Play.Restart();
         Assert.Equal(0, AudioListener.volume);
     }
 

@@ -4,7 +4,15 @@ using UnityEngine;
 /// <summary>Plays the game from the start through example/'s host, as a player would.</summary>
 static class Play
 {
+    /// <summary>The first start on this machine: nothing stored yet.</summary>
     public static void Menu(string url = null)
+    {
+        PlayerPrefs.DeleteAll();
+        Restart(url);
+    }
+
+    /// <summary>The game started again, with what PlayerPrefs stored.</summary>
+    public static void Restart(string url = null)
     {
         Host.Boot(url);
         Run("frames 40");

@@ -358,7 +358,7 @@ namespace UnityEngine
         /// <summary>Called with each Debug.Log line, each "scene NAME" and each "open URL".</summary>
         public static Action<string> Output = s => { };
 
-        /// <summary>Forgets every scene, object and setting: a fresh start of the program.</summary>
+        /// <summary>A fresh start of the program: no scene, object or setting; PlayerPrefs stay, as on disk.</summary>
         public static void Reset()
         {
             roots.Clear(); toDestroy.Clear(); invokes.Clear(); scenes.Clear();
@@ -366,7 +366,6 @@ namespace UnityEngine
             Array.Clear(Layers, 0, 32);
             Layers[0] = "Default"; Layers[2] = "Ignore Raycast";
             pendingLevel = null; QuitRequested = false; FrameCount = 0;
-            PlayerPrefs.prefs.Clear();
             Input.Clear();
             Time.time = 0; Time.timeScale = 1;
             Screen.width = 1500; Screen.height = 900; Screen.fullScreen = false;

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's services: Input (fed by the host), Screen, Time, Cursor,
-// Application, PlayerPrefs (kept in memory), QualitySettings and Debug (printed and kept).
+// Application, PlayerPrefs (kept in memory for the process, across restarts of the game),
+// QualitySettings and Debug (printed and kept).
 using System;
 using System.Collections.Generic;
 
@@ -95,6 +96,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { prefs[key] = value; }
         public static bool HasKey(string key) { return prefs.ContainsKey(key); }
         public static void DeleteKey(string key) { prefs.Remove(key); }
+        public static void DeleteAll() { prefs.Clear(); }
     }
 
     public static class Debug
