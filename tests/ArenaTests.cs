@@ -202,6 +202,10 @@ public class ArenaTests
         Assert.False(Play.Drawn("aim"));
         Play.Run("frames 200");
         Assert.True(Play.Drawn("aim"));
+        Play.Run("turn 60", "frames 2");
+        Assert.False(Play.Drawn("aim"));
+        Play.Run("turn -60", "frames 2");
+        Assert.True(Play.Drawn("aim"));
     }
 
     [Fact]

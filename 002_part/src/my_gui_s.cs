@@ -230,7 +230,7 @@ public class my_gui_s : MonoBehaviour
             GUI.Label(new Rect(13,coin_text_y+3,coin_text_width,coin_text_height),(coins.ToString())+"$",ammo_font_shadow);
             GUI.Label(new Rect(10,coin_text_y,coin_text_width,coin_text_height),(coins.ToString())+"$",ammo_font);
             GUI.matrix = Matrix4x4.identity;
-            if(warning>200)
+            if(warning>200&&draw_aim==1)
             {
                 GUIUtility.ScaleAroundPivot(new Vector2(Screen.width/769f,Screen.height/433f),new Vector2(aim_x+aim_width/2,aim_y+aim_height/2));
                 GUI.DrawTexture(new Rect(aim_x,aim_y,aim_width,aim_height),aim);

@@ -67,8 +67,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
-
         /// <summary>A new object is a root of the scene; typeof(RectTransform) gives it a RectTransform.</summary>
         public GameObject(string name, params Type[] components)
         {
@@ -220,7 +218,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public Component GetComponent(Type type) { return go.GetComponent(type); }
         public Component GetComponent(string type) { return go.GetComponent(type); }
-        public void SendMessage(string method, object value = null) { go.SendMessage(method, value); }
 
         internal virtual Component Clone() { return (Component)MemberwiseClone(); }
 
@@ -239,7 +236,6 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         public bool enabled = true;
-        public bool isActiveAndEnabled { get { return enabled && go.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -354,7 +350,6 @@ namespace UnityEngine
         public static readonly List<GUI.Draw> Drawn = new List<GUI.Draw>();
         public static readonly string[] Layers = new string[32];
         public static bool QuitRequested;
-        public static int FrameCount;
         /// <summary>Called with each Debug.Log line, each "scene NAME" and each "open URL".</summary>
         public static Action<string> Output = s => { };
 
@@ -365,7 +360,7 @@ namespace UnityEngine
             Logs.Clear(); OpenedUrls.Clear(); Drawn.Clear();
             Array.Clear(Layers, 0, 32);
             Layers[0] = "Default"; Layers[2] = "Ignore Raycast";
-            pendingLevel = null; QuitRequested = false; FrameCount = 0;
+            pendingLevel = null; QuitRequested = false;
             Input.Clear();
             Time.time = 0; Time.timeScale = 1;
             Screen.width = 1500; Screen.height = 900; Screen.fullScreen = false;
@@ -450,7 +445,6 @@ namespace UnityEngine
         /// <summary>One frame of the player loop, 0.02 s of game time at timeScale 1.</summary>
         public static void Frame()
         {
-            FrameCount++;
             Time.deltaTime = 0.02f * Time.timeScale;
             Time.time += Time.deltaTime;
             foreach (var b in Live(false))

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, E, R, P, Escape }
+    public enum KeyCode { Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, E, R, Escape }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public enum CursorLockMode { None, Locked, Confined }
 
@@ -94,7 +94,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) { prefs[key] = value; }
         public static int GetInt(string key) { return prefs.TryGetValue(key, out var v) && v is int i ? i : 0; }
         public static void SetInt(string key, int value) { prefs[key] = value; }
-        public static bool HasKey(string key) { return prefs.ContainsKey(key); }
         public static void DeleteKey(string key) { prefs.Remove(key); }
         public static void DeleteAll() { prefs.Clear(); }
     }
