@@ -32,12 +32,13 @@ public static class Host
 
     static void Mouse(string x, string y) { Input.mousePosition = new Vector3(F(x), Screen.height - F(y), 0); }
 
+    static Transform Player { get { return GameObject.Find("Player").transform; } }
+
     /// <summary>Plays one command; false when the program should end.</summary>
     public static bool Command(string line)
     {
         var w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return true;
-        var player = GameObject.Find("Player");
         switch (w[0])
         {
             case "frames": Frames(int.Parse(w[1])); break;
@@ -56,8 +57,8 @@ public static class Host
                 Frames(w[0] == "key" ? 1 : int.Parse(w[2]));
                 foreach (var k in keys) Input.Hold(k, false);
                 break;
-            case "turn": player.transform.rotation = Quaternion.Euler(0, F(w[1]), 0) * player.transform.rotation; break;
-            case "walk": player.transform.position += player.transform.forward * F(w[1]); break;
+            case "turn": Player.rotation = Quaternion.Euler(0, F(w[1]), 0) * Player.rotation; break;
+            case "walk": Player.position += Player.forward * F(w[1]); break;
             case "send": Send(w); break;
             case "idnet": Idnet.FormAnswer = w[1]; break;
             case "screen": PrintScreen(); break;

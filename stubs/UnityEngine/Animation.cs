@@ -24,7 +24,7 @@ namespace UnityEngine
 
         Dictionary<string, State> states = new Dictionary<string, State>();
         Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        State current = new State { name = "Idle", length = float.PositiveInfinity, behaviours = new List<StateMachineBehaviour>() };
+        State current = Empty("Idle");
         string pending;
         float time;
 
@@ -54,11 +54,13 @@ namespace UnityEngine
             return a;
         }
 
-        State Find(string name)
+        /// <summary>A state the host gave nothing for: it runs no behaviour and never ends.</summary>
+        static State Empty(string name)
         {
-            return states.TryGetValue(name, out var s) ? s
-                : new State { name = name, length = float.PositiveInfinity, behaviours = new List<StateMachineBehaviour>() };
+            return new State { name = name, length = float.PositiveInfinity, behaviours = new List<StateMachineBehaviour>() };
         }
+
+        State Find(string name) { return states.TryGetValue(name, out var s) ? s : Empty(name); }
 
         void Enter(State s)
         {

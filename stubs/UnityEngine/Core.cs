@@ -187,7 +187,6 @@ namespace UnityEngine
         internal GameObject Copy(Transform parent, Dictionary<object, object> map)
         {
             var copy = (GameObject)MemberwiseClone();
-            copy.name = name;
             copy.awoken = false;
             copy.kept = false;
             map[this] = copy;
@@ -278,13 +277,9 @@ namespace UnityEngine
         public Transform GetChild(int i) { return children[i]; }
         public Transform FindChild(string name) { return children.FirstOrDefault(c => c.name == name); }
 
-        Vector3 lossyScale
+        internal Vector3 lossyScale
         {
-            get
-            {
-                var s = parentT == null ? Vector3.one : parentT.lossyScale;
-                return new Vector3(s.x * localScale.x, s.y * localScale.y, s.z * localScale.z);
-            }
+            get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); }
         }
 
         public Vector3 position
@@ -292,8 +287,7 @@ namespace UnityEngine
             get
             {
                 if (parentT == null) return localPosition;
-                var s = parentT.lossyScale;
-                return parentT.position + parentT.rotation * new Vector3(localPosition.x * s.x, localPosition.y * s.y, localPosition.z * s.z);
+                return parentT.position + parentT.rotation * Vector3.Scale(localPosition, parentT.lossyScale);
             }
             set
             {

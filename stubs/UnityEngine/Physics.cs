@@ -74,10 +74,10 @@ namespace UnityEngine
                 if (!c.enabled || c.marked || c.Dead) continue;
                 var t = c.transform;
                 var s = c.Size;
-                var scale = t.localScale;
-                for (var p = t.parent; p != null; p = p.parent) scale = new Vector3(scale.x * p.localScale.x, scale.y * p.localScale.y, scale.z * p.localScale.z);
-                var mid = t.position + t.rotation * new Vector3(c.center.x * scale.x, c.center.y * scale.y, c.center.z * scale.z);
-                var half = new Vector3(Math.Abs(s.x * scale.x) / 2, Math.Abs(s.y * scale.y) / 2, Math.Abs(s.z * scale.z) / 2);
+                var scale = t.lossyScale;
+                var mid = t.position + t.rotation * Vector3.Scale(c.center, scale);
+                var size = Vector3.Scale(s, scale);
+                var half = new Vector3(Math.Abs(size.x) / 2, Math.Abs(size.y) / 2, Math.Abs(size.z) / 2);
                 float near = float.NegativeInfinity, far = float.PositiveInfinity;
                 int axis = 0;
                 bool miss = false;
