@@ -38,6 +38,9 @@ public class ArenaTests
         Assert.Equal((7, 27, true), (wc.currentWeapon.clipSize, wc.currentWeapon.clips, wc.canChange));
         Play.Run("key 2", "frames 40");
         Assert.Equal("m1911", wc.currentWeapon.name);
+        wc.currentWeapon.clips = 0;
+        Play.Run("click 750 450", "frames 15", "key r", "frames 60");
+        Assert.Equal((6, true), (wc.currentWeapon.clipSize, wc.canChange));
     }
 
     [Fact]

@@ -99,6 +99,8 @@ public class IdnetTests
         Play.Run("hold f10+d+s 1");
         Assert.False(Idnet.User.LoggedIn());
         Assert.True(Play.Logged("User logged out successfully."));
+        Play.Run("frames 2");
+        Assert.True(Play.Drawn("100hp"));
     }
 
     [Fact]

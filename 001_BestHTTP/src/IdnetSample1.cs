@@ -171,6 +171,7 @@ public class IdnetSample1 : MonoBehaviour
             else
             {
                 Debug.Log("User logged out successfully.");
+                was_login = 0;
             }
         });
     }

@@ -193,10 +193,9 @@ public class weapon_controller : MonoBehaviour {
 			switchWeapon(weapons[5]);
 		}
 		if (currentWeapon != null && Time.timeScale > 0) {
-			// canChange is cleared here and is never set again in this class. It has to be
-			// restored elsewhere once the reload ends, or firing, switching and scoping stay
-			// blocked.
-			if (Input.GetKeyDown(KeyCode.R) && canChange && currentWeapon.clipSize < currentWeapon.maxClipSize) {
+			// canChange is cleared only when there is reserve to load; the reload state's exit
+			// sets it again.
+			if (Input.GetKeyDown(KeyCode.R) && canChange && currentWeapon.clipSize < currentWeapon.maxClipSize && currentWeapon.clips > 0) {
 				canChange = false;
 				currentWeapon.need = currentWeapon.maxClipSize-currentWeapon.clipSize;
 				reloadWeapon();
