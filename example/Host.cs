@@ -49,7 +49,11 @@ public static class Host
                 Frames(1);
                 Input.Hold("mouse0", false);
                 break;
-            case "tap": Input.Tap(new Vector2(F(w[1]), Screen.height - F(w[2]))); Frames(1); break;
+            case "tap":
+                Input.Tap(new Vector2(F(w[1]), Screen.height - F(w[2])));
+                Frames(1);
+                Input.Hold("mouse0", false);
+                break;
             case "key":
             case "hold":
                 var keys = w[1].Split('+');

@@ -26,6 +26,8 @@ public class IdnetTests
         Assert.False(Idnet.User.LoggedIn());
         Assert.True(Play.Logged("User decided not to login."));
         Assert.True(Play.Drawn("button_login"));
+        Play.Run("tap 1300 460");
+        Assert.Equal(2, Engine.Logs.Count(l => l == "User decided not to login."));
     }
 
     [Fact]
@@ -56,6 +58,8 @@ public class IdnetTests
         Assert.Equal(385, Engine.Drawn.Single(d => d.what == "button_menu").rect.y, 0);
         Assert.Equal(1, Engine.Logs.Count(l => l.StartsWith("Leaderboard:")));
         Assert.False(Play.Logged("Posted highscore successfully: 0"));
+        Play.Run("tap 1300 500");
+        Assert.Equal(2, Engine.Logs.Count(l => l.StartsWith("Leaderboard:")));
 
         Play.Run("idnet Zed", "click 1300 340", "frames 5");
         Assert.True(Play.Logged("Posted highscore successfully: 0"));

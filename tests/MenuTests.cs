@@ -43,6 +43,13 @@ public class MenuTests
 
         Play.Run("click 750 516", "frames 1");
         Assert.Null(GameObject.FindGameObjectWithTag("tag_settings"));
+
+        // A tap presses once, and only the button drawn under it.
+        Play.Run("tap 180 440", "frames 5", "tap 750 400");
+        Assert.Equal(0f, AudioListener.volume);
+        Play.Run("tap 750 480", "frames 1");
+        Assert.Null(GameObject.FindGameObjectWithTag("tag_settings"));
+        Assert.Equal(0f, AudioListener.volume);
     }
 
     [Fact]
@@ -56,6 +63,8 @@ public class MenuTests
         Play.Run("frames 90");
         Assert.Null(GameObject.Find("author(Clone)"));
         Assert.False(Play.Drawn("author"));
+        Play.Run("tap 180 590", "frames 1");
+        Assert.Single(Engine.Drawn, d => d.what == "author");
     }
 
     [Fact]
@@ -70,6 +79,8 @@ public class MenuTests
             "http://www.y8.com/?utm_source=example.org&utm_medium=g_menulogo&utm_campaign=",
             "http://www.y8.com/?utm_source=example.org&utm_medium=g_prelogo&utm_campaign=",
         }, Engine.OpenedUrls);
+        Play.Run("tap 150 780");
+        Assert.Equal(5, Engine.OpenedUrls.Count);
     }
 
     [Fact]

@@ -37,8 +37,7 @@ public class button_close_s : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fixes the touch area once, from the screen size at start. A later resize moves the drawn
-	/// button but not this area.
+	/// Sets the first touch area from the screen size at start; Update keeps it on the drawn button.
 	/// </summary>
 	public virtual void  Start (){
 		
@@ -69,12 +68,17 @@ public class button_close_s : MonoBehaviour
 	public virtual void  Update (){
 		
 		// Recomputed every frame so the drawn button follows the screen size. Height here is
-		// 0.48/4 of the screen, smaller than the 0.624/4 used for the touch area.
+		// 0.48/4 of the screen, smaller than the 0.624/4 used in Start.
 		width			= Screen.width	*	(0.72f/4);
 		height			= Screen.height	*	(0.48f/4);
 		x				= Screen.width/2	-	width/2;
 		y			 	= Screen.height	*	(1.096f/4);
 		y			+= height*2;
+		// The touch mask follows the drawn button, as the mouse test does.
+		mask_x				=	x;
+		mask_y				=	y;
+		mask_width			=	width;
+		mask_height			=	height;
 		
 		// Input is ignored for the first five frames. time then stays at 5, so input is checked on
 		// every later frame.
@@ -125,7 +129,8 @@ public class button_close_s : MonoBehaviour
 					scale= 1.1f;
 				};
 				
-				if (Input.GetMouseButtonDown(0)){
+				// A tap also clicks the emulated mouse; the touch loop has pressed for it.
+				if (Input.GetMouseButtonDown(0) && Input.touchCount == 0){
 					press();
 				}
 			}	else{

@@ -43,8 +43,7 @@ public class button_fullscreen_s : MonoBehaviour
 	public virtual void  Start (){
 		
 		width			= Screen.width	*	(0.72f/4);
-		// The touch area uses this taller height, while drawing uses the shorter height from
-		// Update.
+		// The first touch area uses this taller height; Update moves it to the shorter drawn one.
 		height			= Screen.height	*	(0.624f/4);
 		x				= Screen.width/2	-	width/2;
 		y			 	= Screen.height	*	(1.096f/4);
@@ -71,6 +70,11 @@ public class button_fullscreen_s : MonoBehaviour
 		height			= Screen.height	*	(0.48f/4);
 		x				= Screen.width/2	-	width/2;
 		y			 	= Screen.height	*	(1.096f/4);
+		// The touch mask follows the drawn button, as the mouse test does.
+		mask_x				=	x;
+		mask_y				=	y;
+		mask_width			=	width;
+		mask_height			=	height;
 		
 		// Waits five frames before accepting input, then checks every frame.
 		if (time < 5) {
@@ -108,7 +112,7 @@ public class button_fullscreen_s : MonoBehaviour
 			};
 			
 			
-			// The mouse test uses the per-frame drawn rectangle, not the touch area.
+			// The mouse test uses the per-frame drawn rectangle, as the touch area does.
 			if ((Screen.height - Input.mousePosition.y > y)	&&	(Screen.height - Input.mousePosition.y < y+height)	&&	(Input.mousePosition.x > x)	&&	(Input.mousePosition.x < x+width)) {
 				scale = 1.05f;
 				
@@ -116,7 +120,8 @@ public class button_fullscreen_s : MonoBehaviour
 					scale= 1.1f;
 				};
 				
-				if (Input.GetMouseButtonDown(0)){
+				// A tap also clicks the emulated mouse; the touch loop has pressed for it.
+				if (Input.GetMouseButtonDown(0) && Input.touchCount == 0){
 					press();
 				}
 			}	else{

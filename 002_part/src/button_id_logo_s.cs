@@ -38,8 +38,8 @@ public class button_id_logo_s : MonoBehaviour
 	public virtual void  Start () 
 	{
 		x = Screen.width * 0.781997f;
-		// Start uses y 0.65·h and width 0.198·w, while Update uses 0.66·h and 0.195·w. Touches use
-		// the Start values and the mouse uses the Update values.
+		// Start uses y 0.65·h and width 0.198·w, while Update uses 0.66·h and 0.195·w for the drawn
+		// button, the mouse and the touch mask.
 		y = Screen.height * 0.65f;
 		width = Screen.width * 0.198f;
 		height = Screen.height * 0.152f;
@@ -78,6 +78,11 @@ public class button_id_logo_s : MonoBehaviour
 		y = Screen.height * 0.66f;
 		width = Screen.width * 0.195f;
 		height = Screen.height * 0.152f;
+		// The touch mask follows the drawn button, as the mouse test does.
+		mask_x = x;
+		mask_y = y;
+		mask_width = width;
+		mask_height = height;
 		if (time < 5)
 		{
 			time++;
@@ -121,7 +126,8 @@ public class button_id_logo_s : MonoBehaviour
 				{
 					scale = 1.1f;
 				}
-				if (Input.GetMouseButtonDown(0))
+				// A tap also clicks the emulated mouse; the touch loop has pressed for it.
+				if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
 				{
 					press();
 				}

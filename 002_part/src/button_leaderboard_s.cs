@@ -41,8 +41,7 @@ public class button_leaderboard_s : MonoBehaviour //My Script
         y = Screen.height*0.7f;
         width = Screen.width*0.1079999f;
         height = Screen.height*0.188f;
-        // These Start values are replaced by FixedUpdate once now is 1, and the mask keeps the
-        // Start rectangle.
+        // These Start values are replaced by FixedUpdate once now is 1, and the mask with them.
         x = Screen.width/2 - width - width*0.025f;
         mask_width = width;
         mask_height = height;
@@ -91,8 +90,8 @@ public class button_leaderboard_s : MonoBehaviour //My Script
                     {
                         touch_x = Input.GetTouch(i).position.x;
                         touch_y = Screen.height - Input.GetTouch(i).position.y;
-                        // Touch hit-testing uses the mask rectangle fixed in Start, while the
-                        // mouse test below uses the current x, y, width and height.
+                        // Touch hit-testing uses the mask rectangle, kept on the current x, y,
+                        // width and height that the mouse test below uses.
                         if(!(touch_x<=mask_x))
                         {
                             if(!(touch_x>=mask_x + mask_width))
@@ -128,7 +127,8 @@ public class button_leaderboard_s : MonoBehaviour //My Script
                                 {
                                     scale=1.1f;
                                 }
-                                if(Input.GetMouseButtonDown(0))
+                                // A tap also clicks the emulated mouse; the touch loop has pressed for it.
+                                if(Input.GetMouseButtonDown(0) && Input.touchCount==0)
                                 {
                                     press();
                                 }
@@ -153,6 +153,11 @@ public class button_leaderboard_s : MonoBehaviour //My Script
             width = Screen.width*0.22f;
             height = Screen.height*0.15f;
             x = Screen.width-width-10;
+            // The touch mask follows the drawn button, as the mouse test does.
+            mask_x = x;
+            mask_y = y;
+            mask_width = width;
+            mask_height = height;
         }
     }
     public virtual void OnGUI()

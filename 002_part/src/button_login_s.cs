@@ -104,6 +104,11 @@ public class button_login_s : MonoBehaviour
 			y = Screen.height * 0.45f;
 			width = Screen.width * 0.2060001f;
 			height = Screen.height * 0.1379999f;
+			// The touch mask follows the drawn button, as the mouse test does.
+			mask_x = x;
+			mask_y = y;
+			mask_width = width;
+			mask_height = height;
 			if (login == 0)
 			{
 				// The first five frames ignore input, so the click or touch that opened this
@@ -127,8 +132,8 @@ public class button_login_s : MonoBehaviour
 					{
 						scale = 1;
 					}
-					// Touches are tested against the mask rectangle from Start, which is not
-					// recomputed, so a resize moves the drawn button but not its touch area.
+					// Touches are tested against the mask rectangle, which follows the drawn
+					// button.
 					if (activate == 1)
 					{
 						for (i = 0; i < Input.touchCount; i++)
@@ -155,7 +160,8 @@ public class button_login_s : MonoBehaviour
 						{
 							scale = 1.1f;
 						}
-						if (Input.GetMouseButtonDown(0))
+						// A tap also clicks the emulated mouse; the touch loop has pressed for it.
+						if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
 						{
 							press();
 						}

@@ -97,6 +97,11 @@ public class button_menu_s : MonoBehaviour
                     height = Screen.height * 0.12f;
                     y += height;
                 }
+            // The touch mask follows the drawn button, as the mouse test does.
+            mask_x = x;
+            mask_y = y;
+            mask_width = width;
+            mask_height = height;
             // Input is ignored for the first five frames after load, so the click that opened the
             // menu does not also press this button.
             if (time < 5)
@@ -129,8 +134,8 @@ public class button_menu_s : MonoBehaviour
                         i++;
                     }
                 }
-                // Hit tests use the live x/y. Touch uses the mask from Start, which keeps the
-                // third-slot rect even after this button moves up.
+                // Hit tests use the live x/y, and the touch mask follows them when this button
+                // moves up.
                 if (!(Screen.height - Input.mousePosition.y <= y))
                     if (!(Screen.height - Input.mousePosition.y >= y + height))
                         if (!(Input.mousePosition.x <= x))
@@ -139,7 +144,8 @@ public class button_menu_s : MonoBehaviour
                                 scale = 1.05f;
                                 if (Input.GetMouseButton(0))
                                     scale = 1.1f;
-                                if (Input.GetMouseButtonDown(0))
+                                // A tap also clicks the emulated mouse; the touch loop has pressed for it.
+                                if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
                                     press();
                                 return;
                             }

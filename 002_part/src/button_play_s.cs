@@ -103,6 +103,11 @@ public class button_play_s : MonoBehaviour
             y = Screen.height * 0.3080003f;
             width = Screen.width * 0.2f;
             height = Screen.height * 0.12f;
+            // The touch mask follows the drawn button, as the mouse test does.
+            mask_x = x;
+            mask_y = y;
+            mask_width = width;
+            mask_height = height;
             // Input is ignored for the first five frames after load, so the click that opened the
             // menu does not also press this button.
             if (time < 5)
@@ -145,7 +150,8 @@ public class button_play_s : MonoBehaviour
                                 scale = 1.05f;
                                 if (Input.GetMouseButton(0))
                                     scale = 1.1f;
-                                if (Input.GetMouseButtonDown(0))
+                                // A tap also clicks the emulated mouse; the touch loop has pressed for it.
+                                if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
                                     press();
                                 return;
                             }

@@ -90,6 +90,11 @@ public class button_settings_s : MonoBehaviour
             width = Screen.width * 0.2f;
             height = Screen.height * 0.12f;
             y += height;
+            // The touch mask follows the drawn button, as the mouse test does.
+            mask_x = x;
+            mask_y = y;
+            mask_width = width;
+            mask_height = height;
             // Input is ignored for the first five frames after load, so the click that opened the
             // menu does not also press this button.
             if (time < 5)
@@ -111,8 +116,6 @@ public class button_settings_s : MonoBehaviour
                     {
                         touch_x = Input.GetTouch(i).position.x;
                         touch_y = Screen.height - Input.GetTouch(i).position.y;
-                        // Touches are tested against the mask from Start (0.11 height); the mouse
-                        // test uses the live 0.12 height.
                         if (!(touch_x <= mask_x) && !(touch_x >= mask_x + mask_width))
                             if (!(touch_y <= mask_y) && !(touch_y >= mask_y + mask_height))
                             {
@@ -134,7 +137,8 @@ public class button_settings_s : MonoBehaviour
                                 scale = 1.05f;
                                 if (Input.GetMouseButton(0))
                                     scale = 1.1f;
-                                if (Input.GetMouseButtonDown(0))
+                                // A tap also clicks the emulated mouse; the touch loop has pressed for it.
+                                if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
                                     press();
                                 return;
                             }

@@ -69,6 +69,11 @@ public class button_sound_s : MonoBehaviour
 		x				= Screen.width/2	-	width/2;
 		y			 	= Screen.height	*	(1.096f/4);
 		y			+= height;
+		// The touch mask follows the drawn button, as the mouse test does.
+		mask_x				=	x;
+		mask_y				=	y;
+		mask_width			=	width;
+		mask_height			=	height;
 
 		// Input is ignored for the first five frames after start.
 		if (time < 5) {
@@ -111,7 +116,8 @@ public class button_sound_s : MonoBehaviour
 					scale= 1.1f;
 				};
 				
-				if (Input.GetMouseButtonDown(0)){
+				// A tap also clicks the emulated mouse; the touch loop has pressed for it.
+				if (Input.GetMouseButtonDown(0) && Input.touchCount == 0){
 					press();
 				}
 			}	else{

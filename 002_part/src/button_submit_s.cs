@@ -95,6 +95,11 @@ public class button_submit_s : MonoBehaviour
 			width = Screen.width * 0.22f;
 			height = Screen.height * 0.15f;
 			x = Screen.width - width - 10;
+			// The touch mask follows the drawn button, as the mouse test does.
+			mask_x = x;
+			mask_y = y;
+			mask_width = width;
+			mask_height = height;
 			if (submitted == 1)
 			{
 				// Counts fixed steps after a submit has been confirmed. The leaderboard opens at
@@ -164,7 +169,8 @@ public class button_submit_s : MonoBehaviour
 					{
 						scale = 1.1f;
 					}
-					if (Input.GetMouseButtonDown(0))
+					// A tap also clicks the emulated mouse; the touch loop has pressed for it.
+					if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
 					{
 						press();
 					}

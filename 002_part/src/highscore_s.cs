@@ -42,8 +42,8 @@ public class highscore_s : MonoBehaviour
 		y = Screen.height * 0.45f;
 		width = Screen.width * 0.2060001f;
 		height = Screen.height * 0.1379999f;
-		// The Start layout is overwritten by Update's, but the touch mask keeps this position:
-		// 0.45·h + 0.138·h, about 0.588·h.
+		// The Start layout, 0.45·h + 0.138·h, about 0.588·h, is overwritten by Update's, and the
+		// touch mask with it.
 		y += height;
 		mask_width = width;
 		mask_height = height;
@@ -64,12 +64,16 @@ public class highscore_s : MonoBehaviour
 	public virtual void  Update () 
 	{
 		x = Screen.width * 0.7799971f;
-		// The drawn y is 0.27·h + 1.3·0.138·h, about 0.449·h, which differs from the touch mask
-		// set in Start.
+		// The drawn y is 0.27·h + 1.3·0.138·h, about 0.449·h.
 		y = Screen.height * 0.27f;
 		width = Screen.width * 0.2060001f;
 		height = Screen.height * 0.1379999f;
 		y += height * 1.3f;
+		// The touch mask follows the drawn button, as the mouse test does.
+		mask_x = x;
+		mask_y = y;
+		mask_width = width;
+		mask_height = height;
 		if (time < 5)
 		{
 			time++;
@@ -113,7 +117,8 @@ public class highscore_s : MonoBehaviour
 				{
 					scale = 1.1f;
 				}
-				if (Input.GetMouseButtonDown(0))
+				// A tap also clicks the emulated mouse; the touch loop has pressed for it.
+				if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
 				{
 					press();
 				}

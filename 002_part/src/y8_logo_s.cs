@@ -82,6 +82,11 @@ public class y8_logo_s : MonoBehaviour
 		y = Screen.height * 0.7759971f;
 		width = Screen.width * 0.182f;
 		height = Screen.height * 0.196f;
+		// The touch mask follows the drawn button, as the mouse test does.
+		mask_x = x;
+		mask_y = y;
+		mask_width = width;
+		mask_height = height;
 		// When inactive, input is skipped but OnGUI still draws the logo.
 		if (active == 1)
 		{
@@ -128,7 +133,8 @@ public class y8_logo_s : MonoBehaviour
 					{
 						scale = 1.1f;
 					}
-					if (Input.GetMouseButtonDown(0))
+					// A tap also clicks the emulated mouse; the touch loop has pressed for it.
+					if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
 					{
 						press();
 					}

@@ -39,8 +39,16 @@ namespace UnityEngine
         /// <summary>Host: a key or mouse button ("mouse0") goes down this frame, or is held or released.</summary>
         public static void Press(string name) { down.Add(name); held.Add(name); }
         public static void Hold(string name, bool on) { if (on) held.Add(name); else held.Remove(name); }
-        /// <summary>Host: a touch that begins at a screen point (origin bottom left), for one frame.</summary>
-        public static void Tap(Vector2 position) { touches.Add(new Touch { phase = TouchPhase.Began, position = position }); }
+        /// <summary>
+        /// Host: a touch that begins at a screen point (origin bottom left), for one frame. As Unity does by
+        /// default (simulateMouseWithTouches), it also moves the mouse there and presses button 0.
+        /// </summary>
+        public static void Tap(Vector2 position)
+        {
+            touches.Add(new Touch { phase = TouchPhase.Began, position = position });
+            mousePosition = new Vector3(position.x, position.y, 0);
+            Press("mouse0");
+        }
 
         internal static void EndFrame() { down.Clear(); touches.Clear(); }
         internal static void Clear() { EndFrame(); held.Clear(); mousePosition = Vector3.zero; }
