@@ -69,6 +69,9 @@ public class ArenaTests
         Assert.True(Camera.main.fieldOfView > 59);
         Assert.False(Camera.main.GetComponent<TiltShift>().enabled);
         Assert.True(GameObject.Find("WeaponCamera").GetComponent<Camera>().enabled);
+        Play.Run("hold mouse1 10", "hold mouse1+1 1");
+        Assert.Equal(("m1911", 60f, false, true), (Player.currentWeapon.name, Camera.main.fieldOfView, Camera.main.GetComponent<TiltShift>().enabled, GameObject.Find("WeaponCamera").GetComponent<Camera>().enabled));
+        Assert.False(Play.Drawn("sniper_scope"));
     }
 
     [Fact]

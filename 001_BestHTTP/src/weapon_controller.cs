@@ -451,6 +451,12 @@ public class weapon_controller : MonoBehaviour {
 				currentWeapon = wpn;
 				wpn.current = true;
 				currentModel.GetComponent<Animator>().Play("Ready_go");
+				// Only the sniper's own branch undoes its zoom, so a switch made while zoomed
+				// restores the view here.
+				drawSniper = false;
+				GameObject.FindGameObjectWithTag("WeaponCamera").GetComponent<Camera>().enabled = true;
+				Camera.main.GetComponent<UnityStandardAssets.ImageEffects.TiltShift>().enabled = false;
+				Camera.main.fieldOfView = 60.0f;
 			}
 		}
 	}
