@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class button_authors_s : MonoBehaviour

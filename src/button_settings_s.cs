@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class button_settings_s : MonoBehaviour
@@ -169,7 +168,7 @@ public class button_settings_s : MonoBehaviour
     {
         // Only instantiates when no "tag_settings" object exists, so repeated presses never stack
         // panels.
-        if (UnityScript.Lang.Extensions.get_length((System.Array)GameObject.FindGameObjectsWithTag("tag_settings")) == 0)
+        if (GameObject.FindGameObjectsWithTag("tag_settings").Length == 0)
             Instantiate(settings, transform.position, Quaternion.identity);
     }
 
