@@ -396,10 +396,8 @@ public class IdnetSample1 : MonoBehaviour
     /// </summary>
     public void PostScoreExampleCode(int value)
     {
-        int myscore = value;
-        
         // Post the score of a completed game to the leaderboards.
-        Idnet.I.PostHighscore(myscore, (score, postHighscoreException) =>
+        Idnet.I.PostHighscore(value, (score, postHighscoreException) =>
                               {
             if (postHighscoreException != null)
             {

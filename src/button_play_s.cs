@@ -78,10 +78,7 @@ public class button_play_s : MonoBehaviour
             }
             if (PlayerPrefs.GetInt("sound") == 0)
             {
-                // Mutes through the global listener volume; the menu scene's "Camera" object only
-                // needs to exist.
-                GameObject realplayer = GameObject.Find("Camera");
-                AudioListener listener = (AudioListener)realplayer.GetComponent(typeof(AudioListener));
+                // Mutes through the global listener volume.
                 AudioListener.volume = 0;
             }
         }

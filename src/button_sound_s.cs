@@ -151,11 +151,8 @@ public class button_sound_s : MonoBehaviour
 	}
 
 	public virtual void  press (){
-		// Only these two scene names act; in any other scene a press does nothing. The volume is
-		// global, so the fetched listener isn't needed to change it.
+		// Only these two scene names act; in any other scene a press does nothing.
 		if (Application.loadedLevelName == "zm_arena") {
-			GameObject player = GameObject.Find("FirstPersonCharacter");
-			AudioListener audiolist = (AudioListener) player.GetComponent(typeof(AudioListener));
 			// Only an exact 0 counts as muted. Any other volume is treated as on and set to 0.
 			if (AudioListener.volume == 0){
 				AudioListener.volume = 1;
@@ -166,8 +163,6 @@ public class button_sound_s : MonoBehaviour
 			};
 		};
 		if (Application.loadedLevelName == "zm_menu") {
-			GameObject player2 = GameObject.Find("Camera");
-			AudioListener audiolist = (AudioListener) player2.GetComponent(typeof(AudioListener));
 			if (AudioListener.volume == 0){
 				AudioListener.volume = 1;
 				PlayerPrefs.SetInt("sound",1);

@@ -11,11 +11,9 @@ public class score_text_s : MonoBehaviour
         base_size = 845;
         button_submit = GameObject.Find("button_submit");
         // A stored "sound" of 0 mutes all audio for the scene by setting the global listener
-        // volume; the listener fetched from the player object is never used.
+        // volume.
         if (PlayerPrefs.GetInt("sound") == 0)
         {
-            GameObject realplayer = GameObject.Find("FirstPersonCharacter");
-            AudioListener listener = (AudioListener)realplayer.GetComponent(typeof(AudioListener));
             AudioListener.volume = 0;
         }
     }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 using System;
 
 /// <summary>
@@ -104,8 +103,6 @@ public class weapon_controller : MonoBehaviour {
 	
 	[HideInInspector]
 	public bool canChange = true;
-	
-	private static Dictionary<string, int> re = null;
 	
 	// Use this for initialization
 	void Start () {
@@ -545,9 +542,6 @@ public class weapon_controller : MonoBehaviour {
 	void OnGUI() {
 		GUI.depth = 2000;
 		GUI.skin = skin;
-		
-		int k1 = clipsRound.width/2;
-		int k2 = clipsRound.height/2;
 		
 		if (draw) {
 			if (drawCost) {
