@@ -20,8 +20,8 @@ public class IdnetSample1 : MonoBehaviour
 
     private bool _allowErroneousApiCalls;
     public int i;
-    private float old_score2;
-    private float load_clear_level2;
+    private float old_score;
+    private float old_level_clear;
     private int load_count;
     private int rewrite_count;
 
@@ -272,9 +272,9 @@ public class IdnetSample1 : MonoBehaviour
     public void save_score(Vector2 save_value)
     {
         // PlayerPrefs must hold a parseable number under this key, or float.Parse throws.
-        old_score2 = float.Parse(PlayerPrefs.GetString("star_level" + save_value.x.ToString()));
+        old_score = float.Parse(PlayerPrefs.GetString("star_level" + save_value.x.ToString()));
 
-        if(old_score2 < save_value.y)
+        if(old_score < save_value.y)
         {
             // Only the cloud copy is written here. PlayerPrefs keeps its old value.
             Idnet.I.Post("star_level" + save_value.x.ToString(), save_value.y.ToString(), (value, postException) =>
@@ -290,9 +290,9 @@ public class IdnetSample1 : MonoBehaviour
     public void save_progress(float value_next_level)
     {
         // Throws if level_clear is missing or not a number.
-        load_clear_level2 = float.Parse(PlayerPrefs.GetString("level_clear"));
+        old_level_clear = float.Parse(PlayerPrefs.GetString("level_clear"));
 
-        if ((value_next_level > load_clear_level2))
+        if ((value_next_level > old_level_clear))
         {
             // save the next level
             Idnet.I.Post("level_clear", value_next_level.ToString(), (value, postException) =>

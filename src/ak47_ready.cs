@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Ready state. It plays the weapon's ready sound at its muzzle transform and locks switching until
-/// it ends.
+/// Ready state. It plays the weapon's ready sound at its position transform and locks switching
+/// until it ends.
 /// </summary>
 public class ak47_ready : StateMachineBehaviour {
 	private GameObject player;

@@ -216,9 +216,9 @@ public class button_login_s : MonoBehaviour
 		}
 	}
 	
-	public virtual void  user_name (string value2) 
+	public virtual void  user_name (string value) 
 	{
-		player_name = value2;
+		player_name = value;
 	}
 	
 	public virtual void  Main () 

@@ -85,17 +85,17 @@ public class score_text_s : MonoBehaviour
         add_name = value + ":";
     }
 
-    public virtual void was_login(int value2)
+    public virtual void was_login(int value)
     {
-        login = value2;
+        login = value;
         // one_save is a one-way latch: it goes to 1 on the first login and is never cleared here.
         if (login == 1 && one_save == 0)
             one_save = 1;
     }
 
-    public virtual void set_score(int value3)
+    public virtual void set_score(int value)
     {
-        score = value3;
+        score = value;
     }
 
     public virtual void add_score()
