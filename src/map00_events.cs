@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityStandardAssets.Characters.FirstPerson;
-using System.Security.Cryptography;
 using UnityEngine.UI;
 
 public class map00_events : MonoBehaviour

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityStandardAssets.Characters.FirstPerson;
-using System.Security.Cryptography;
 
 public class menu_control : MonoBehaviour
 {
